@@ -1,0 +1,96 @@
+namespace Com.Zensalix.SourceConverter.Core.State.Text
+{
+	/// <summary>
+	/// Reads a double-quoted string, treating a backslash as escaping the following quote.
+	/// </summary>
+	public class DoubleQuotationState : NormalTextState
+	{
+		private string m_lastString = string.Empty;
+		private bool m_doubleQuotationFlag = false;
+
+		protected string LastString
+		{
+			get
+			{
+				return m_lastString;
+			}
+
+			set
+			{
+				m_lastString = value;
+			}
+		}
+
+		protected bool DoubleQuotationFlag
+		{
+			get
+			{
+				return m_doubleQuotationFlag;
+			}
+
+			set
+			{
+				m_doubleQuotationFlag = value;
+			}
+		}
+
+		public DoubleQuotationState(string text) : base(text)
+		{
+		}
+
+		public override void Read(string str)
+		{
+			switch(str)
+			{
+				case "\"":
+					ReadDoubleQuotation();
+					return;
+
+				case @"\":
+					ReadBackSlash();
+					return;
+			}
+
+			if (DoubleQuotationFlag)
+			{
+				ChangeOtherState(str);
+				return;
+			}
+
+			Builder.Append(str);
+			DoubleQuotationFlag = false;
+
+			LastString = str;
+		}
+
+		protected virtual void ReadDoubleQuotation()
+		{
+			Builder.Append("\"");
+			if (DoubleQuotationFlag)
+			{
+				DoubleQuotationFlag = false;
+			}
+			else
+			{
+				// A quote right after a single backslash is escaped and does not close the string.
+				DoubleQuotationFlag = LastString != @"\";
+			}
+
+			LastString = "\"";
+		}
+
+		protected virtual void ReadBackSlash()
+		{
+			Builder.Append(@"\");
+
+			if (LastString == @"\")
+			{
+				// Two backslashes cancel out, so a quote after "\\" still closes the string.
+				LastString = string.Empty;
+				return;
+			}
+
+			LastString = @"\";
+		}
+	}
+}

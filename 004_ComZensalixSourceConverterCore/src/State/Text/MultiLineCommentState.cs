@@ -1,0 +1,100 @@
+using Com.Zensalix.SourceConverter.Core.State;
+
+namespace Com.Zensalix.SourceConverter.Core.State.Text
+{
+	public class MultiLineCommentState : NormalTextState
+	{
+		private bool m_endFlag;
+		private string m_lastString = string.Empty;
+
+		protected bool EndFlag
+		{
+			get
+			{
+				return m_endFlag;
+			}
+
+			set
+			{
+				m_endFlag = value;
+			}
+		}
+
+		protected string LastString
+		{
+			get
+			{
+				return m_lastString;
+			}
+
+			set
+			{
+				m_lastString = value;
+			}
+		}
+
+		public MultiLineCommentState(string text)
+			: base(text)
+		{
+		}
+
+		public override void Read(string str)
+		{
+			if (EndFlag)
+			{
+				ChangeOtherState(str);
+                return;
+			}
+
+			if (str == "\"")
+			{
+				ChangeCommentDoubleQuotationState(str);
+				return;
+			}
+
+			EndFlag = LastString + str == "*/";
+
+			Builder.Append(str);
+
+			LastString = str;
+		}
+
+		protected virtual void ChangeCommentDoubleQuotationState(string str)
+		{
+            var nextState = new CommentDoubleQuotationState(this, str);
+            OnStateChanged(nextState);
+		}
+
+        protected class CommentDoubleQuotationState : DoubleQuotationState
+        {
+            private MultiLineCommentState m_parentState;
+
+            public MultiLineCommentState ParentState
+            {
+                get
+                {
+                    return m_parentState;
+                }
+            }
+
+            public CommentDoubleQuotationState(MultiLineCommentState state, string text)
+                : base(text)
+            {
+                m_parentState = state;
+            }
+
+            /// <summary>
+            /// Returns control to the enclosing comment, moving the quoted text into its builder
+            /// before the current piece is re-read there.
+            /// </summary>
+            protected override void ChangeOtherState(string str, bool letResult)
+            {
+                var prevState = ParentState;
+
+                OnStateChanged(prevState);
+                prevState.Builder.Append(Builder.ToString());
+                prevState.Read(str);
+            }
+        }
+	}
+}
