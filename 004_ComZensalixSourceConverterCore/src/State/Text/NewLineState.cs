@@ -21,9 +21,10 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
 				OnResultComplented(Result);
 			}
 
-            // After "\n" the factory's default state is used; for SqlStateFactory that is null, so
-            // the interpreter starts again from the next character.
-            if (str == "\n")
+            // The "\n" of a "\r\n" pair belongs to this line break; the factory's default state
+            // follows, and for SqlStateFactory that is null, so the interpreter starts again from
+            // the next character.
+            if (str == "\n" && Builder.ToString() == "\r")
             {
                 OnStateChanged(StateFactory.CreateDefaultState());
             }
