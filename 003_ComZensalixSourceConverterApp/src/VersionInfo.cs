@@ -34,7 +34,7 @@ namespace Com.Zensalix.SourceConverter.App
 			Height = 160;
 			StartPosition = FormStartPosition.CenterScreen;
 			// The main form's icon must already be set, since it becomes the logo image.
-			Logo = (Image)new IconConverter().ConvertTo(mainForm.Icon, typeof(Image));
+			Logo = mainForm.Icon.ToBitmap();
 
 			LogoControl.Click += OnLogoClick;
 			LogoControl.Cursor = Cursors.Hand;
