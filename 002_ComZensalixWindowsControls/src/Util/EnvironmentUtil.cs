@@ -24,6 +24,7 @@ namespace Com.Zensalix.Windows.Util
 				p.WaitForExit();
 				if(p.ExitCode != 0)
 					throw new InvalidOperationException("ngen failed (" + p.ExitCode + "): " + output);
+				Console.Write(output);
 				}
 			}
 		}
