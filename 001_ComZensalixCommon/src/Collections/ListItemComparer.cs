@@ -85,15 +85,15 @@ namespace Com.Zensalix.Common.Collections
 		/// <summary>
 		/// 文字列ソートの IComparer 
 		/// </summary>
-		public readonly StringComparer STR_LISTITEM_COMPARER = new StringComparer() ;
+		public static readonly StringComparer STR_LISTITEM_COMPARER = new StringComparer() ;
 		/// <summary>
 		/// 数値ソートの IComparer
 		/// </summary>
-		public readonly NumberComparer NUM_LISTITEM_COMPARER = new NumberComparer() ;
+		public static readonly NumberComparer NUM_LISTITEM_COMPARER = new NumberComparer() ;
 		/// <summary>
 		/// 日付ソートの IComparer
 		/// </summary>
-		public readonly DateComparer DATE_LISTITEM_COMPARER = new DateComparer() ;
+		public static readonly DateComparer DATE_LISTITEM_COMPARER = new DateComparer() ;
 
 		/// <summary>
 		/// Always 1 or -1; ChangeSorting flips it to reverse the order.
