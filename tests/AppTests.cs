@@ -46,6 +46,7 @@ namespace Com.Zensalix.Tests
 			View = (ViewTab)Frame.MainControl;
 			Menu = (SourceConverterMenu)Frame.MainMenu;
 			Selector = (InterpreterSelector)View.InterpreterSelectControl;
+			Frame.Show();
 		}
 
 		public ToolStripMenuItem Item(params int[] path)
@@ -101,7 +102,7 @@ namespace Com.Zensalix.Tests
 				Assert.Equal(new[] { "ファイル(&F)", "編集(&E)", "オプション(&O)", "ヘルプ(&H)" }, new[] { app.Menu.Items[0].Text, app.Menu.Items[1].Text, app.Menu.Items[2].Text, app.Menu.Items[3].Text });
 				Assert.Equal(new[] { "ソース", "変換後のソース", "プレビュー" }, new[] { app.View.MainTab.TabPages[0].Text, app.View.MainTab.TabPages[1].Text, app.View.MainTab.TabPages[2].Text });
 				Assert.Equal(10, app.Selector.Items.Count);
-				Assert.Equal("<span class=\"keyword\">public</span> <span class=\"type\">int</span> a;" + Environment.NewLine, app.Convert("C# → HTML", "public int a;\n"));
+				Assert.Equal("<span class=\"keyword\">public</span> <span class=\"type\">int</span> a<span class=\"operator\">;</span>" + Environment.NewLine, app.Convert("C# → HTML", "public int a;\n"));
 				Assert.Equal(ViewTab.ViewIndex, app.View.MainTab.SelectedIndex);
 			}
 		}
@@ -247,7 +248,6 @@ namespace Com.Zensalix.Tests
 		{
 			using (AppHarness app = new AppHarness())
 			{
-				app.Frame.Show();
 				app.Item(0, 6).PerformClick();
 				Assert.False(app.Frame.Visible);
 			}
