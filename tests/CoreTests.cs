@@ -88,6 +88,7 @@ namespace Com.Zensalix.Tests
 		[InlineData("x///y\nz", "x<DocumentCommentToken>///y</DocumentCommentToken>\nz")]
 		[InlineData("x@\"a\\\" y", "x<DoubleQuotationToken>@&quot;a\\&quot;</DoubleQuotationToken> y")]
 		[InlineData("a/b @x", "a<OperatorToken>/</OperatorToken>b @x")]
+		[InlineData("a&&b>=c", "a<OperatorToken>&amp;&amp;</OperatorToken>b<OperatorToken>&gt;=</OperatorToken>c")]
 		public void HandOver(string text, string expected)
 		{
 			Assert.Equal(expected, Interpret("CSharp.CSharpStateFactory", text, CoreTestUtil.Processor("SingleLineCommentToken",

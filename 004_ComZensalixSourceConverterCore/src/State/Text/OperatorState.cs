@@ -25,6 +25,7 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
 		public OperatorState(string text)
 			: base(text)
 		{
+			LastString = text;
 		}
 
 		protected override bool IsKeepState(string str)
