@@ -20,7 +20,7 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Xml
             }
 
             Builder.Append(str);
-            DoubleQuotationFlag = str == "\"";
+            DoubleQuotationFlag = str == Quote;
         }
     }
 }

@@ -1,26 +1,20 @@
-using Com.Zensalix.SourceConverter.Core.State.Text;
-
 namespace Com.Zensalix.SourceConverter.Core.Interpreter.Xml
 {
     /// <summary>
-    /// A single-quoted attribute value. XML has no backslash escapes, so the next quote closes it.
+    /// A single-quoted attribute value, read as XmlDoubleQuotationState reads a double-quoted one.
     /// </summary>
-    public class XmlSingleQuotationState : SingleQuotationState
+    public class XmlSingleQuotationState : XmlDoubleQuotationState
     {
         public XmlSingleQuotationState(string text) : base(text)
         {
         }
 
-        public override void Read(string str)
+        protected override string Quote
         {
-            if (SingleQuotationFlag)
+            get
             {
-                ChangeOtherState(str);
-                return;
+                return "'";
             }
-
-            Builder.Append(str);
-            SingleQuotationFlag = str == "'";
         }
     }
 }

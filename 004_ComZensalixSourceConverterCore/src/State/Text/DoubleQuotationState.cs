@@ -1,7 +1,7 @@
 namespace Com.Zensalix.SourceConverter.Core.State.Text
 {
 	/// <summary>
-	/// Reads a double-quoted string, treating a backslash as escaping the following quote.
+	/// Reads a quoted string, treating a backslash as escaping the following quote.
 	/// </summary>
 	public class DoubleQuotationState : NormalTextState
 	{
@@ -34,21 +34,33 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
 			}
 		}
 
+		/// <summary>
+		/// The quote that opens and closes the string.
+		/// </summary>
+		protected virtual string Quote
+		{
+			get
+			{
+				return "\"";
+			}
+		}
+
 		public DoubleQuotationState(string text) : base(text)
 		{
 		}
 
 		public override void Read(string str)
 		{
-			switch(str)
+			if (str == Quote)
 			{
-				case "\"":
-					ReadDoubleQuotation();
-					return;
+				ReadDoubleQuotation();
+				return;
+			}
 
-				case @"\":
-					ReadBackSlash();
-					return;
+			if (str == @"\")
+			{
+				ReadBackSlash();
+				return;
 			}
 
 			if (DoubleQuotationFlag)
@@ -65,7 +77,7 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
 
 		protected virtual void ReadDoubleQuotation()
 		{
-			Builder.Append("\"");
+			Builder.Append(Quote);
 			if (DoubleQuotationFlag)
 			{
 				DoubleQuotationFlag = false;
@@ -76,7 +88,7 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
 				DoubleQuotationFlag = LastString != @"\";
 			}
 
-			LastString = "\"";
+			LastString = Quote;
 		}
 
 		protected virtual void ReadBackSlash()
