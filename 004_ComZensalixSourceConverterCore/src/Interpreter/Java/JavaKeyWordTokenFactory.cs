@@ -1,7 +1,4 @@
-using System.Collections;
 using Com.Zensalix.SourceConverter.Core.State.Text;
-using Com.Zensalix.SourceConverter.Core.Token;
-using Com.Zensalix.SourceConverter.Core.Token.Text;
 
 namespace Com.Zensalix.SourceConverter.Core.Interpreter.Java
 {
@@ -9,9 +6,9 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Java
     /// Java reserved words are keywords and primitive types are type keywords; matching is
     /// case-sensitive.
     /// </summary>
-    public class JavaKeyWordTokenFactory : IKeyWordTokenFactory
+    public class JavaKeyWordTokenFactory : ListKeyWordTokenFactory
     {
-        public static readonly ArrayList KeyWords = new ArrayList(new[]
+        public static readonly string[] KeyWords = new[]
                                    {
                                        "abstract", "assert", "break", "case", "catch", "class", "const",
                                        "continue", "default", "do", "else", "enum", "extends", "false",
@@ -20,29 +17,15 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Java
                                        "private", "protected", "public", "return", "static", "strictfp",
                                        "super", "switch", "synchronized", "this", "throw", "throws",
                                        "transient", "true", "try", "void", "volatile", "while"
-                                   });
+                                   };
 
-        public static readonly ArrayList TypeKeyWords = new ArrayList(new[]
+        public static readonly string[] TypeKeyWords = new[]
                                    {
                                        "boolean", "byte", "char", "double", "float", "int", "long", "short"
-                                   });
+                                   };
 
-        #region IKeyWordTokenFactory Members
-
-        public virtual bool IsKeyWord(string str)
+        public JavaKeyWordTokenFactory() : base(KeyWords, TypeKeyWords)
         {
-            return KeyWords.Contains(str) || TypeKeyWords.Contains(str);
         }
-
-        public virtual TextToken CreateToken(string word)
-        {
-            if (TypeKeyWords.Contains(word))
-            {
-                return new TypeKeyWordToken(word);
-            }
-            return KeyWords.Contains(word) ? new KeyWordToken(word) : new NormalTextToken(word);
-        }
-
-        #endregion
     }
 }

@@ -1,7 +1,4 @@
-using System.Collections;
 using Com.Zensalix.SourceConverter.Core.State.Text;
-using Com.Zensalix.SourceConverter.Core.Token;
-using Com.Zensalix.SourceConverter.Core.Token.Text;
 
 namespace Com.Zensalix.SourceConverter.Core.Interpreter.JavaScript
 {
@@ -9,9 +6,9 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.JavaScript
 	/// JavaScript reserved words are keywords; JavaScript has no type keywords. Matching is
 	/// case-sensitive.
 	/// </summary>
-	public class JavaScriptKeyWordTokenFactory : IKeyWordTokenFactory
+	public class JavaScriptKeyWordTokenFactory : ListKeyWordTokenFactory
 	{
-		public static readonly ArrayList KeyWords = new ArrayList(new[]
+		public static readonly string[] KeyWords = new[]
 									{
 										"await", "break", "case", "catch", "class", "const", "continue",
 										"debugger", "default", "delete", "do", "else", "enum", "export",
@@ -20,20 +17,10 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.JavaScript
 										"package", "private", "protected", "public", "return", "static",
 										"super", "switch", "this", "throw", "true", "try", "typeof", "var",
 										"void", "while", "with", "yield"
-									});
+									};
 
-		#region IKeyWordTokenFactory Members
-
-		public virtual bool IsKeyWord(string str)
+		public JavaScriptKeyWordTokenFactory() : base(KeyWords, new string[0])
 		{
-			return KeyWords.Contains(str);
 		}
-
-		public virtual TextToken CreateToken(string word)
-		{
-			return IsKeyWord(word) ? new KeyWordToken(word) : new NormalTextToken(word);
-		}
-
-		#endregion
 	}
 }

@@ -1,15 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Com.Zensalix.SourceConverter.Core.State.Text;
-using Com.Zensalix.SourceConverter.Core.Token;
-using Com.Zensalix.SourceConverter.Core.Token.Text;
 
 namespace Com.Zensalix.SourceConverter.Core.Interpreter.VB
 {
 	/// <summary>
 	/// Visual Basic keywords and type names, matched in any case.
 	/// </summary>
-	public class VBKeyWordTokenFactory : IKeyWordTokenFactory
+	public class VBKeyWordTokenFactory : ListKeyWordTokenFactory
 	{
 		private static readonly HashSet<string> KeyWords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
 		{
@@ -33,31 +31,8 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.VB
 			"Short", "Single", "String", "UInteger", "ULong", "UShort", "Variant"
 		};
 
-		#region IKeyWordTokenFactory Members
-
-		public virtual bool IsKeyWord(string str)
+		public VBKeyWordTokenFactory() : base(KeyWords, TypeKeyWords)
 		{
-			return KeyWords.Contains(str) || TypeKeyWords.Contains(str);
 		}
-
-		/// <summary>
-		/// The token keeps the word as written; words that match nothing become plain text.
-		/// </summary>
-		public virtual TextToken CreateToken(string word)
-		{
-			if (KeyWords.Contains(word))
-			{
-				return new KeyWordToken(word);
-			}
-
-			if (TypeKeyWords.Contains(word))
-			{
-				return new TypeKeyWordToken(word);
-			}
-
-			return new NormalTextToken(word);
-		}
-
-		#endregion
 	}
 }
