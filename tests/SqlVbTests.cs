@@ -1,10 +1,6 @@
-using System.Net;
-using System.Text.RegularExpressions;
-using System.Xml;
 using Com.Zensalix.SourceConverter.Core.Interpreter;
 using Com.Zensalix.SourceConverter.Core.Interpreter.Sql;
 using Com.Zensalix.SourceConverter.Core.Interpreter.VB;
-using Com.Zensalix.SourceConverter.Core.Processor;
 using Com.Zensalix.SourceConverter.Core.State.Text;
 using Xunit;
 
@@ -18,21 +14,14 @@ namespace Com.Zensalix.Tests
 		/// </summary>
 		private static void Check(ITextStateFactory factory, string src, params string[] pieces)
 		{
-			string xml = "<r><processor><default/>";
-			foreach (string t in new[] { "KeyWordToken", "TypeKeyWordToken", "SingleQuotationToken", "DoubleQuotationToken",
-				"DigitToken", "OperatorToken", "SingleLineCommentToken", "MultiLineCommentToken" })
-			{
-				xml += "<rule type='" + t + "'><prefix>&lt;" + t + "&gt;</prefix><suffix>&lt;/" + t + "&gt;</suffix></rule>";
-			}
-			XmlDocument doc = new XmlDocument();
-			doc.LoadXml(xml + "</processor></r>");
 			StringOutTextInterpreter interpreter = new StringOutTextInterpreter("x");
 			interpreter.StateFactory = factory;
-			interpreter.TokenProcessor = new HtmlTextTokenProcessor(doc);
+			interpreter.TokenProcessor = CoreTestUtil.Processor("KeyWordToken", "TypeKeyWordToken", "SingleQuotationToken",
+				"DoubleQuotationToken", "DigitToken", "OperatorToken", "SingleLineCommentToken", "MultiLineCommentToken");
 
 			string html = interpreter.Interpret(src);
 
-			Assert.Equal(src, WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]*>", "")));
+			Assert.Equal(src, CoreTestUtil.Strip(html));
 			foreach (string piece in pieces)
 			{
 				string[] p = piece.Split(new[] { ':' }, 2);
