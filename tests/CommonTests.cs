@@ -94,6 +94,8 @@ namespace Com.Zensalix.Tests
 				Clipboard.SetText("snippet");
 				Assert.True(new ClipboardCondition(new[] { DataFormats.Bitmap, DataFormats.Text }).Eval(null));
 				Assert.False(new ClipboardCondition(DataFormats.Bitmap).Eval(null));
+				Clipboard.Clear();
+				Assert.False(new ClipboardCondition(DataFormats.Text).Eval(null));
 			});
 			Assert.Throws<ArgumentException>(() => new ClipboardCondition(new[] { "Text", null }));
 		}
@@ -102,7 +104,7 @@ namespace Com.Zensalix.Tests
 		public void XmlConfigurationLoadsChangesSavesAndReloads()
 		{
 			string path = Path.Combine(TempDir(), "conf.xml");
-			File.WriteAllText(path, "<settings version=\"1\"><view font=\"Mono\"><tab size=\"4\" /></view><!-- c --><option /></settings>");
+			File.WriteAllText(path, "<settings version=\"1\"><view font=\"Mono\"><tab size=\"4\">t</tab></view><!-- c --><option /></settings>");
 			XmlConfiguration conf = new XmlConfiguration(path);
 			Assert.Equal(new object[] { "settings", "1" }, new[] { conf.Name, conf["version"] });
 			IConfigCategory view = ConfigurationUtil.GetAndRegisterCategory(conf, "view");
@@ -112,10 +114,12 @@ namespace Com.Zensalix.Tests
 			conf.Save();
 
 			conf = new XmlConfiguration(path);
+			Assert.Equal("1", conf["version"]);
 			Assert.Equal(new[] { "view", "option" }, conf.SubCategories.Cast<IConfigCategory>().Select(c => c.Name));
 			view = conf.GetConfigCategories("view")[0];
 			Assert.Equal(new[] { "tab", "color" }, view.SubCategories.Cast<IConfigCategory>().Select(c => c.Name));
 			Assert.Equal(new object[] { "Sans", "red" }, new[] { view["font"], view.GetConfigCategories("color")[0]["fore"] });
+			Assert.Equal(new object[] { "t", "t" }, new[] { view.Value, view.GetConfigCategories("tab")[0].Value });
 			Assert.Throws<ArgumentException>(() => new XmlConfiguration().Load());
 		}
 
@@ -179,6 +183,7 @@ namespace Com.Zensalix.Tests
 		[Theory]
 		[InlineData("str", "b|a|c", "a|b|c")]
 		[InlineData("num", "10|-3000000000|9|3000000000", "-3000000000|9|10|3000000000")]
+		[InlineData("num", "2147483648|0", "0|2147483648")]
 		[InlineData("date", "2021-03-01|2020-12-31|2021-01-15", "2020-12-31|2021-01-15|2021-03-01")]
 		public void ListItemComparerSortsSubItemsAndReverses(string kind, string texts, string sorted)
 		{

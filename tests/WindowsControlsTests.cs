@@ -74,6 +74,7 @@ namespace Com.Zensalix.Tests
 			DualControl dual = new DualControl("Name", box);
 			Label label = Assert.IsType<Label>(dual.FirstControl);
 			Assert.Equal(new object[] { "Name", 44 }, new object[] { label.Text, label.Width });
+			Assert.Equal(new Rectangle(47, 0, dual.ClientSize.Width - 47, box.Height), box.Bounds);
 			dual.Width = 200;
 			dual.RelocateControls();
 			Assert.Equal(new Rectangle(47, 0, dual.ClientSize.Width - 47, box.Height), box.Bounds);
@@ -146,6 +147,9 @@ namespace Com.Zensalix.Tests
 				Assert.NotSame(splash, next);
 				Application.RaiseIdle(EventArgs.Empty);
 				Assert.True(next.IsDisposed);
+				SplashForm named = SplashForm.ShowSplash("Com.Zensalix.Tests.Splash.png");
+				Assert.Equal(new Size(24, 12), named.ClientSize);
+				Application.RaiseIdle(EventArgs.Empty);
 			});
 		}
 

@@ -42,7 +42,7 @@ public class DualControl : System.Windows.Forms.UserControl
 		}
 	protected virtual void InitializeComponent() {
 		m_secondControl.Location = new Point(ClientSize.Width - m_secondControl.Width, 0);
-		m_secondControl.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+		m_secondControl.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 		Controls.Add(m_secondControl);
 		Controls.Add(m_firstControl);
 		}

@@ -51,9 +51,10 @@ public class SplashForm : Form
 		return m_form;
 		}
 	/// <param name="path"></param>
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public static SplashForm ShowSplash(string path) {
-		Assembly assembly = Assembly.GetExecutingAssembly();
-		// path is a manifest resource name; a missing resource gives a null stream.
+		Assembly assembly = Assembly.GetCallingAssembly();
+		// path is a manifest resource name of the calling assembly; a missing resource gives a null stream.
 		Image img = Image.FromStream( assembly.GetManifestResourceStream( path ) );
 
 		return ShowSplash(img);

@@ -152,7 +152,7 @@ namespace Com.Zensalix.Common.Collections
 			if(diff > int.MaxValue){
 				return int.MaxValue-1 ;
 			}
-			else if(diff < int.MinValue){
+			else if(diff <= int.MinValue){
 				return int.MinValue+1;
 			}
 			else{

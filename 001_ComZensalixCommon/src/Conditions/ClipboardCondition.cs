@@ -40,6 +40,8 @@ namespace Com.Zensalix.Common.Conditions {
 		public bool Eval(object arg){
 			// Clipboard access needs an STA thread.
 			IDataObject data = Clipboard.GetDataObject();
+			// An empty clipboard gives no data object and holds none of the formats.
+			if(data == null) return false;
 			foreach(string f in Formats){
 				if(data.GetDataPresent(f)){
 					return true;

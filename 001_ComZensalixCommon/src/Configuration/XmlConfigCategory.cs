@@ -63,6 +63,10 @@ namespace Com.Zensalix.Common.Configuration
 			foreach(XmlConfigCategory subcat in this.SubCategories){
 				cat.AppendChild(subcat.GetXmlElement(owner));
 			}
+			// Only a leaf writes its Value, as a parent's Value joins its children's text.
+			if(this.SubCategories.Count == 0 && StringUtils.IsNotEmpty(this.Value+"")){
+				cat.InnerText = this.Value+"";
+			}
 			return cat;
 		}
 	}

@@ -99,8 +99,12 @@ namespace Com.Zensalix.Common.Configuration
 		/// <returns></returns>
 		protected virtual XmlDocument CreateNewDocument(){
 			XmlDocument doc = new XmlDocument();
-			// The root element uses Name, so a save writes back the root name read by Load.
-			doc.AppendChild(doc.CreateElement(Name));
+			// The root element uses Name and the attributes, so a save writes back the root read by Load.
+			XmlElement root = doc.CreateElement(Name);
+			foreach(string a in AttributeMap.Keys){
+				root.SetAttribute(a,AttributeMap[a]+"");
+			}
+			doc.AppendChild(root);
 			return doc;
 		}
 	}
