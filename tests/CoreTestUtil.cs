@@ -1,11 +1,24 @@
 using System.Text.RegularExpressions;
 using System.Xml;
+using Com.Zensalix.SourceConverter.Core.Interpreter;
 using Com.Zensalix.SourceConverter.Core.Processor;
+using Com.Zensalix.SourceConverter.Core.State.Text;
 
 namespace Com.Zensalix.Tests
 {
 	internal static class CoreTestUtil
 	{
+		/// <summary>
+		/// Converts text as the program does: the factory's states, then the processor.
+		/// </summary>
+		internal static string Interpret(ITextStateFactory factory, TextTokenProcessor processor, string text)
+		{
+			StringOutTextInterpreter interpreter = new StringOutTextInterpreter("t");
+			interpreter.StateFactory = factory;
+			interpreter.TokenProcessor = processor;
+			return interpreter.Interpret(text);
+		}
+
 		/// <summary>
 		/// One rule per token class name, wrapping the text in &lt;Name&gt;…&lt;/Name&gt;; the name
 		/// "default" makes the default rule.

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Com.Zensalix.SourceConverter.Core.Interpreter;
 using Com.Zensalix.SourceConverter.Core.Interpreter.CSharp;
 using Com.Zensalix.SourceConverter.Core.Processor;
 using Com.Zensalix.SourceConverter.Core.State.Text;
@@ -14,10 +13,7 @@ namespace Com.Zensalix.Tests
 		private static string Interpret(string factory, string text, TextTokenProcessor processor)
 		{
 			Type type = typeof(CSharpStateFactory).Assembly.GetType("Com.Zensalix.SourceConverter.Core.Interpreter." + factory);
-			StringOutTextInterpreter interpreter = new StringOutTextInterpreter(factory);
-			interpreter.StateFactory = (ITextStateFactory)Activator.CreateInstance(type);
-			interpreter.TokenProcessor = processor;
-			return interpreter.Interpret(text);
+			return CoreTestUtil.Interpret((ITextStateFactory)Activator.CreateInstance(type), processor, text);
 		}
 
 		/// <summary>

@@ -1,4 +1,3 @@
-using Com.Zensalix.SourceConverter.Core.Interpreter;
 using Com.Zensalix.SourceConverter.Core.Interpreter.Sql;
 using Com.Zensalix.SourceConverter.Core.Interpreter.VB;
 using Com.Zensalix.SourceConverter.Core.State.Text;
@@ -14,12 +13,8 @@ namespace Com.Zensalix.Tests
 		/// </summary>
 		private static void Check(ITextStateFactory factory, string src, params string[] pieces)
 		{
-			StringOutTextInterpreter interpreter = new StringOutTextInterpreter("x");
-			interpreter.StateFactory = factory;
-			interpreter.TokenProcessor = CoreTestUtil.Processor("KeyWordToken", "TypeKeyWordToken", "SingleQuotationToken",
-				"DoubleQuotationToken", "DigitToken", "OperatorToken", "SingleLineCommentToken", "MultiLineCommentToken");
-
-			string html = interpreter.Interpret(src);
+			string html = CoreTestUtil.Interpret(factory, CoreTestUtil.Processor("KeyWordToken", "TypeKeyWordToken", "SingleQuotationToken",
+				"DoubleQuotationToken", "DigitToken", "OperatorToken", "SingleLineCommentToken", "MultiLineCommentToken"), src);
 
 			Assert.Equal(src, CoreTestUtil.Strip(html));
 			foreach (string piece in pieces)

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Xml;
-using Com.Zensalix.SourceConverter.Core.Interpreter;
 using Com.Zensalix.SourceConverter.Core.Interpreter.Jsp;
 using Com.Zensalix.SourceConverter.Core.Interpreter.Xml;
 using Com.Zensalix.SourceConverter.Core.Processor;
@@ -33,11 +32,7 @@ namespace Com.Zensalix.Tests
 			}
 			XmlDocument document = new XmlDocument();
 			document.LoadXml(rules + "</processor></c>");
-			StringOutTextInterpreter interpreter = new StringOutTextInterpreter("t");
-			interpreter.StateFactory = factory;
-			interpreter.TokenProcessor = new HtmlTextTokenProcessor(document);
-
-			string html = interpreter.Interpret(input);
+			string html = CoreTestUtil.Interpret(factory, new HtmlTextTokenProcessor(document), input);
 
 			Assert.Equal(input, WebUtility.HtmlDecode(Regex.Replace(html, @"</?\w+>", "")));
 			return Regex.Matches(html, @"<(\w+)>([^<]*)</\1>").Cast<Match>()
