@@ -81,6 +81,8 @@ namespace Com.Zensalix.Tests
 		[InlineData("x//y", "x<SingleLineCommentToken>//y</SingleLineCommentToken>")]
 		[InlineData("x/*y*/z", "x<MultiLineCommentToken>/*y*/</MultiLineCommentToken>z")]
 		[InlineData("x/**y*/z", "x<DocumentCommentToken>/**y*/</DocumentCommentToken>z")]
+		[InlineData("x/**/z", "x<DocumentCommentToken>/**/</DocumentCommentToken>z")]
+		[InlineData("x/* a \"b */ y", "x<MultiLineCommentToken>/* a &quot;b */ y</MultiLineCommentToken>")]
 		[InlineData("x///y\nz", "x<DocumentCommentToken>///y</DocumentCommentToken>\nz")]
 		[InlineData("x@\"a\\\" y", "x<DoubleQuotationToken>@&quot;a\\&quot;</DoubleQuotationToken> y")]
 		[InlineData("a/b @x", "a<OperatorToken>/</OperatorToken>b @x")]

@@ -10,6 +10,8 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Java
 		public JavaDocumentCommentState(string text) 
 			: base(text)
 		{
+			// The opener "/**" ends in '*', so a '/' right after it closes "/**/".
+			LastString = "*";
 		}
 	}
 }

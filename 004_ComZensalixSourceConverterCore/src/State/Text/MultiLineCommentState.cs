@@ -1,4 +1,5 @@
 using Com.Zensalix.SourceConverter.Core.State;
+using Com.Zensalix.SourceConverter.Core.Token;
 
 namespace Com.Zensalix.SourceConverter.Core.State.Text
 {
@@ -81,6 +82,18 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
                 : base(text)
             {
                 m_parentState = state;
+            }
+
+            /// <summary>
+            /// At the end of the text: the enclosing comment's token, holding the comment's text
+            /// followed by the quoted text.
+            /// </summary>
+            public override TextToken Result
+            {
+                get
+                {
+                    return ParentState.TextTokenGenerator.CreateToken(ParentState, ParentState.Builder.ToString() + Builder.ToString());
+                }
             }
 
             /// <summary>
