@@ -2,6 +2,7 @@ using System;
 using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -96,6 +97,11 @@ namespace Com.Zensalix.Tests
 		[Fact]
 		public void StartsWithItsWindowAndConvertsThroughTheUpdateButton()
 		{
+			Form splash = (Form)typeof(AppMain).Assembly.GetType("Com.Zensalix.SourceConverter.App.SplashWindow").GetMethod("ShowSplash").Invoke(null, null);
+			TextBox status = Assert.IsType<TextBox>(Assert.Single(splash.Controls.Cast<Control>()));
+			Assert.True(splash.ClientRectangle.Contains(status.Bounds));
+			Assert.Equal("ドメインの初期化中", status.Text);
+			Application.RaiseIdle(EventArgs.Empty);
 			using (AppHarness app = new AppHarness())
 			{
 				Assert.Equal("SourceConverter", app.Frame.Text);
@@ -103,6 +109,12 @@ namespace Com.Zensalix.Tests
 				Assert.Equal(new[] { "ソース", "変換後のソース", "プレビュー" }, new[] { app.View.MainTab.TabPages[0].Text, app.View.MainTab.TabPages[1].Text, app.View.MainTab.TabPages[2].Text });
 				Assert.Equal(10, app.Selector.Items.Count);
 				Assert.Equal("<span class=\"keyword\">public</span> <span class=\"type\">int</span> a<span class=\"operator\">;</span>" + Environment.NewLine, app.Convert("C# → HTML", "public int a;\n"));
+				Assert.Equal(ViewTab.ViewIndex, app.View.MainTab.SelectedIndex);
+
+				// Without a preview the conversion still fills the converted source and runs its after-steps.
+				app.View.ConvertedView = null;
+				app.View.MainTab.SelectedIndex = 0;
+				Assert.Equal("<span class=\"type\">int</span>", app.Convert("C# → HTML", "int"));
 				Assert.Equal(ViewTab.ViewIndex, app.View.MainTab.SelectedIndex);
 			}
 		}
@@ -302,7 +314,9 @@ namespace Com.Zensalix.Tests
 					+ "<arg>\"PluginToHtml\"</arg><property name=\"StateFactory\"><component class=\"TestPlugin.UpperStateFactory\"/></property></component></components>");
 				using (AppHarness app = new AppHarness())
 				{
-					typeof(AppMain).GetMethod("SetApplicationDomain", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+					// Another reader holding the plugin open leaves it readable.
+					using (File.OpenRead(Path.Combine(plugin, "TestPlugin.dll")))
+						typeof(AppMain).GetMethod("SetApplicationDomain", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 					typeof(AppMain).GetMethod("CreatePluginContainer", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 					IInterpreter<string> byName = new InterpreterFactory().GetInterpreter<string>("pluginInterpreter");
 					Assert.Equal("PluginToHtml", byName.Name);

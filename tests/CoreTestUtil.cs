@@ -9,11 +9,13 @@ namespace Com.Zensalix.Tests
 	internal static class CoreTestUtil
 	{
 		/// <summary>
-		/// Converts text as the program does: the factory's states, then the processor.
+		/// Converts text as the program does: the factory's states, then the processor. Tabs are
+		/// left to the states.
 		/// </summary>
 		internal static string Interpret(ITextStateFactory factory, TextTokenProcessor processor, string text)
 		{
 			StringOutTextInterpreter interpreter = new StringOutTextInterpreter("t");
+			interpreter.TabToSpace = -1;
 			interpreter.StateFactory = factory;
 			interpreter.TokenProcessor = processor;
 			return interpreter.Interpret(text);

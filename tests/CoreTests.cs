@@ -67,6 +67,7 @@ namespace Com.Zensalix.Tests
 		[Theory]
 		[InlineData("/// d", "<SingleLineCommentToken>/// d</SingleLineCommentToken>", "SingleLineCommentToken")]
 		[InlineData("int a", "<TypeKeyWordToken>int</TypeKeyWordToken><default> </default><default>a</default>", "default", "TypeKeyWordToken")]
+		[InlineData("int\ta", "<TypeKeyWordToken>int</TypeKeyWordToken><default>\t</default><default>a</default>", "default", "TypeKeyWordToken")]
 		[InlineData("a<\"&\">", "a&lt;&quot;&amp;&quot;&gt;")]
 		public void Rules(string text, string expected, params string[] rules)
 		{
@@ -84,6 +85,7 @@ namespace Com.Zensalix.Tests
 		[InlineData("x/**/z", "x<DocumentCommentToken>/**/</DocumentCommentToken>z")]
 		[InlineData("x/* a \"b */ y", "x<MultiLineCommentToken>/* a &quot;b */ y</MultiLineCommentToken>")]
 		[InlineData("x///y\nz", "x<DocumentCommentToken>///y</DocumentCommentToken>\nz")]
+		[InlineData("x\r\n\r\ny", "x\n\ny")]
 		[InlineData("x@\"a\\\" y", "x<DoubleQuotationToken>@&quot;a\\&quot;</DoubleQuotationToken> y")]
 		[InlineData("a/b @x", "a<OperatorToken>/</OperatorToken>b @x")]
 		[InlineData("a&&b>=c", "a<OperatorToken>&amp;&amp;</OperatorToken>b<OperatorToken>&gt;=</OperatorToken>c")]

@@ -131,6 +131,12 @@ namespace Com.Zensalix.Tests
 			Assert.Throws<ArgumentException>(() => ControlUtils.GetPreferredSize(null));
 		}
 
+		private class LoadedSplash : SplashForm
+		{
+			public bool Loaded;
+			public LoadedSplash() : base(new Bitmap(8, 8)) { Load += (s, e) => Loaded = true; }
+		}
+
 		[Fact]
 		public void SplashFormClosesAtFirstIdle()
 		{
@@ -150,6 +156,11 @@ namespace Com.Zensalix.Tests
 				SplashForm named = SplashForm.ShowSplash("Com.Zensalix.Tests.Splash.png");
 				Assert.Equal(new Size(24, 12), named.ClientSize);
 				Application.RaiseIdle(EventArgs.Empty);
+				using (LoadedSplash loaded = new LoadedSplash())
+				{
+					loaded.Show();
+					Assert.True(loaded.Loaded);
+				}
 			});
 		}
 
@@ -161,7 +172,10 @@ namespace Com.Zensalix.Tests
 				Form main = new Form();
 				using (VersionForm form = new VersionForm(main) { Copyright = "2004 Zensalix" })
 				{
+					bool loaded = false;
+					form.Load += (s, e) => loaded = true;
 					form.Show();
+					Assert.True(loaded);
 					Assert.Equal(new[] { main.ProductName, "Version " + main.ProductVersion, "Produced by " + main.CompanyName,
 						"Copyright (C) 2004 Zensalix All Rights Reserved." },
 						form.Controls.OfType<Label>().Where(l => l.Text != "").OrderBy(l => l.Top).Select(l => l.Text));
@@ -171,9 +185,9 @@ namespace Com.Zensalix.Tests
 
 		private class Viewer : ClipboardUtils
 		{
-			public void Send(int msg, IntPtr next)
+			public void Send(int msg, IntPtr removed, IntPtr next)
 			{
-				Message m = Message.Create(Handle, msg, IntPtr.Zero, next);
+				Message m = Message.Create(Handle, msg, removed, next);
 				WndProc(ref m);
 			}
 		}
@@ -187,11 +201,15 @@ namespace Com.Zensalix.Tests
 				{
 					int changed = 0;
 					viewer.ClipboardChanged += (s, e) => changed++;
-					viewer.Send(ClipboardUtils.WM_DRAWCLIPBOARD, IntPtr.Zero);
+					viewer.Send(ClipboardUtils.WM_DRAWCLIPBOARD, IntPtr.Zero, IntPtr.Zero);
 					Assert.Equal(1, changed);
-					viewer.Send(ClipboardUtils.WM_CHANGECBCHAIN, new IntPtr(5));
-					Assert.Equal(new IntPtr(5), typeof(ClipboardUtils).GetField("m_nextHandle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer));
-					viewer.Send(ClipboardUtils.WM_DRAWCLIPBOARD, IntPtr.Zero);
+					FieldInfo next = typeof(ClipboardUtils).GetField("m_nextHandle", BindingFlags.NonPublic | BindingFlags.Instance);
+					viewer.Send(ClipboardUtils.WM_CHANGECBCHAIN, IntPtr.Zero, new IntPtr(5));
+					Assert.Equal(new IntPtr(5), next.GetValue(viewer));
+					// Another viewer further down leaving keeps our successor.
+					viewer.Send(ClipboardUtils.WM_CHANGECBCHAIN, new IntPtr(7), new IntPtr(9));
+					Assert.Equal(new IntPtr(5), next.GetValue(viewer));
+					viewer.Send(ClipboardUtils.WM_DRAWCLIPBOARD, IntPtr.Zero, IntPtr.Zero);
 					Assert.Equal(2, changed);
 				}
 			});

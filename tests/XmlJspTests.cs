@@ -78,6 +78,7 @@ namespace Com.Zensalix.Tests
 		[InlineData(false, "<a b=\"x>y\" c='>'>", "DoubleQuotation \"x>y\"", "SingleQuotation '>'")]
 		[InlineData(false, "<!-- a -- b > c -->d", "MultiLineComment <!-- a -- b > c -->")]
 		[InlineData(false, "<![CDATA[<a>]]><b>", "d <![CDATA[<a>]]>", "TypeKeyWord b")]
+		[InlineData(false, "<a\tb='x'>", "TypeKeyWord a", "AttributeName b")]
 		[InlineData(true, "<% a ?%>b", "Scriptlet  a ?", "d %>")]
 		[InlineData(true, "<?php a % ?>b", "Scriptlet  a % ", "d ?>")]
 		public void HandOvers(bool jsp, string input, params string[] expected)

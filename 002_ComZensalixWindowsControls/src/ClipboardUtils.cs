@@ -16,6 +16,9 @@ namespace Com.Zensalix.Windows.Controls
 		public static extern IntPtr SetClipboardViewer(IntPtr hWndNewViewer);
 		[DllImport("user32", CharSet=CharSet.Auto)]
 		public static extern int SendMessage(IntPtr hWnd,int Msg,IntPtr wParam,IntPtr lParam);
+		[DllImport("user32")]
+		public static extern bool ChangeClipboardChain(IntPtr hWndRemove, IntPtr hWndNewNext);
+		public const int WM_DESTROY = 0x2;
 		public const int WM_DRAWCLIPBOARD = 0x308;
 		public const int WM_CHANGECBCHAIN = 0x30D;
 
@@ -39,11 +42,17 @@ namespace Com.Zensalix.Windows.Controls
 						SendMessage(m_nextHandle, msg.Msg, msg.WParam, msg.LParam);
 					break;
 				case WM_CHANGECBCHAIN:
-					// The chain changed; the new successor comes in LParam and becomes the target
-					// of later forwarding.
-					m_nextHandle = msg.LParam;
-					if(m_nextHandle != IntPtr.Zero)
+					// The viewer leaving comes in WParam and its successor in LParam; only when it
+					// is our successor does LParam become the target of later forwarding, else the
+					// message goes down the chain.
+					if(msg.WParam == m_nextHandle)
+						m_nextHandle = msg.LParam;
+					else if(m_nextHandle != IntPtr.Zero)
 						SendMessage(m_nextHandle, msg.Msg, msg.WParam, msg.LParam);
+					break;
+				case WM_DESTROY:
+					// Leaves the chain, handing our successor to the viewer before us.
+					ChangeClipboardChain(msg.HWnd, m_nextHandle);
 					break;
 				}
 			base.WndProc(ref msg);

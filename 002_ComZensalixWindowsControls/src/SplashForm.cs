@@ -36,6 +36,7 @@ public class SplashForm : Form
 	protected override void OnCreateControl() {
 		if(this.BackgroundImage != null)
 			ClientSize = new Size(this.BackgroundImage.Width, this.BackgroundImage.Height);
+		base.OnCreateControl();
 		}
 	/// Static methods
 	/// <param name="img"></param>

@@ -203,7 +203,7 @@ public class VersionForm : Form
 		if(LogoControl.Image != null && LogoWidth >= LogoControl.Image.Width) return LogoControl.Location.X + LogoWidth + ControlsConfig.XInterval;
 		return LogoControl.Location.X + LogoControl.Width + ControlsConfig.XInterval;
 		}
-	protected override void OnCreateControl() { InitializeComponent(); }
+	protected override void OnCreateControl() { InitializeComponent(); base.OnCreateControl(); }
 	/// <param name="sender"></param>
 	/// <param name="e"></param>
 	protected virtual void OnOK(object sender, EventArgs e) { Close(); }

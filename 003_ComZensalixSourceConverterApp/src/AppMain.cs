@@ -70,7 +70,7 @@ namespace Com.Zensalix.SourceConverter.App
         foreach (FileInfo file in info.GetFiles("*.dll"))
         {
           byte[] buf;
-          using (FileStream stream = new FileStream(file.FullName, FileMode.Open))
+          using (FileStream stream = new FileStream(file.FullName, FileMode.Open, FileAccess.Read))
           {
             buf = new byte[stream.Length];
             // A single Read is assumed to fill the whole buffer sized from the stream length.
@@ -169,8 +169,8 @@ namespace Com.Zensalix.SourceConverter.App
       }
       finally {
         // Runs even when startup throws; if container initialisation itself failed, container is
-        // still null here.
-        container.Destroy();
+        // still null here and the original error goes on.
+        if (container != null) container.Destroy();
       }
     }
   }

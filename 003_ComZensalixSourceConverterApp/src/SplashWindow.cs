@@ -49,11 +49,11 @@ namespace Com.Zensalix.SourceConverter.App
 			ClientSize = new Size(bgImg.Width, bgImg.Height);
 
 			m_status.Width = ClientSize.Width;
-			// Placed below the image, so with the client size set to the image size the status box
-			// starts outside the visible area.
-			m_status.Location = new Point(0, bgImg.Height + ControlsConfig.YInterval);
+			// Placed over the bottom edge of the image, inside the client area.
+			m_status.Location = new Point(0, bgImg.Height - m_status.Height);
 			m_status.ReadOnly = true;
 			m_status.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			Controls.Add(m_status);
 
 			this.BackgroundImage = bgImg;
 
@@ -76,6 +76,7 @@ namespace Com.Zensalix.SourceConverter.App
 
 			// 表示領域サイズを設定
 			ClientSize = new Size(BackgroundImage.Width, BackgroundImage.Height);
+			base.OnCreateControl();
 
 		}
 

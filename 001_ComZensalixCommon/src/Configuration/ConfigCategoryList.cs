@@ -16,7 +16,7 @@ namespace Com.Zensalix.Common.Configuration {
 		/// IConfigCategory の追加
 		/// </summary>
 		/// <param name="category"></param>
-		public void Add(ConfigCategoryList category) {
+		public void Add(IConfigCategory category) {
 			base.Add(category) ;
 		}
 

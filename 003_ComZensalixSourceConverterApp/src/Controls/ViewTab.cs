@@ -223,7 +223,7 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 			TabSpaceCount.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			UseDefaultCheckBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 
-			this.Controls.AddRange(new Control[] { MainTab, UpdateButton, InterpreterSelectControl, tmpLabel, TabSpaceCount });
+			this.Controls.AddRange(new Control[] { MainTab, UpdateButton, InterpreterSelectControl, tmpLabel, TabSpaceCount, UseDefaultCheckBox });
 
 			UpdateButton.Click += OnUpdateClicked;
 
@@ -273,9 +273,12 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 		{
 
 			// The converted fragment is wrapped in a full page from the configured head and body
-			// parts before the browser shows it.
+			// parts before the browser shows it; without a view there is nothing to show.
 			Configuration conf = Configuration.CurrentConfiguration;
-			this.ConvertedView.DocumentText = conf.ViewConfiguration.BuildHtml(html);
+			if (this.ConvertedView != null)
+			{
+				this.ConvertedView.DocumentText = conf.ViewConfiguration.BuildHtml(html);
+			}
 
 		}
 

@@ -38,8 +38,8 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Java
                 case '\'':
                     result = new SingleQuotationState(c.ToString());
                     break;
-                // Both CR and LF start a new-line state, so one CRLF pair becomes two new-line
-                // states.
+                // Both CR and LF start a new-line state; the one a CR starts also takes the LF of a
+                // CRLF pair.
                 case '\n':
                 case '\r':
                     result = new NewLineState(c.ToString());

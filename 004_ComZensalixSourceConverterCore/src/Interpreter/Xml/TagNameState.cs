@@ -11,7 +11,7 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Xml
     {
         public static readonly new char[] NoWordChars = new[]
                                                             {
-                                                                ' ', '=', ';', ',', '[', ']', '{', '}', '\r', '\n', '(',
+                                                                ' ', '\t', '=', ';', ',', '[', ']', '{', '}', '\r', '\n', '(',
                                                                 ')', '+', '/',
                                                                 '*', '%', '!', '&', '|', '^', '~', '?', '<', '>', '"',
                                                                 '@', '\'', '\\'

@@ -10,7 +10,7 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
     {
         public static readonly char[] NoWordChars = new[]
                                                         {
-                                                            ' ', '=', ';', '.', ',', '[', ']', '{', '}', '\r', '\n', '(',
+                                                            ' ', '\t', '=', ';', '.', ',', '[', ']', '{', '}', '\r', '\n', '(',
                                                             ')', '+', '-',
                                                             '/', '*', '%', '!', '&', '|', '^', '~', '?', '<', '>', '"',
                                                             '@', ':', '\''
