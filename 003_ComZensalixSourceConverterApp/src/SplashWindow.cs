@@ -3,8 +3,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Com.Zensalix.Windows.Controls;
-
 namespace Com.Zensalix.SourceConverter.App
 {
 	/// <summary>
