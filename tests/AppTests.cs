@@ -272,7 +272,7 @@ namespace Com.Zensalix.Tests
 		public void NgenOptionsRunNgenForEveryLibraryWithoutAWindow(string option, string output, int exitCode)
 		{
 			string root = Path.GetFullPath(Path.Combine(AppHarness.Dir, "../../../.."));
-			string exeDir = Path.Combine(root, "003_ComZensalixSourceConverterApp/bin", new DirectoryInfo(AppHarness.Dir).Parent.Name, "net48");
+			string exeDir = Path.Combine(root, "Com.Zensalix.SourceConverter.App/bin", new DirectoryInfo(AppHarness.Dir).Parent.Name, "net48");
 			string bin = Path.Combine(root, "stubs/bin");
 			if (exitCode != 0)
 			{
