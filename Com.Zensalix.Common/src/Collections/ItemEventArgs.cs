@@ -33,10 +33,10 @@ namespace Com.Zensalix.Common.Collections {
 		/// ItemEventArgs クラスの新しいインスタンスを初期化
 		/// </summary>
 		/// <param name="type"></param>
-		/// <param name="item"></param>
-		public ItemEventArgs(ItemChangeType type, IList item){
+		/// <param name="items"></param>
+		public ItemEventArgs(ItemChangeType type, IList items){
 			this.ChangeType = type ;
-			m_items = item ;
+			m_items = items ;
 		}
 
 		/// <summary>

@@ -10,8 +10,8 @@ namespace Com.Zensalix.Common.Conditions
         public override bool Eval(object arg)
         {
             // Both sides always run; true only when exactly one passes.
-            bool s1 = LeftCondition.Eval(arg); bool s2 = RightCondition.Eval(arg);
-            return (s1 & !s2) || (!s1 & s2);
+            bool left = LeftCondition.Eval(arg); bool right = RightCondition.Eval(arg);
+            return (left & !right) || (!left & right);
         }
     }
 }

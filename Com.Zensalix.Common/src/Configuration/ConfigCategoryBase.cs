@@ -20,7 +20,7 @@ namespace Com.Zensalix.Common.Configuration
 		/// <summary>
 		/// ConfigCategoryBase クラスの新しいインスタンスを初期化
 		/// </summary>
-		protected ConfigCategoryBase() : this((string)null){}
+		protected ConfigCategoryBase() : this(null){}
 
 		/// <summary>
 		/// ConfigCategoryBase クラスの新しいインスタンスを初期化

@@ -53,21 +53,21 @@ namespace Com.Zensalix.Common.Configuration
 		/// <param name="owner"></param>
 		/// <returns></returns>
 		public virtual XmlElement GetXmlElement(XmlDocument owner){
-			XmlElement cat = owner.CreateElement(this.Name);
+			XmlElement element = owner.CreateElement(this.Name);
 			foreach(string a in AttributeMap.Keys){
 				// Values are written through string concatenation, so a null value becomes an
 				// empty attribute.
-				cat.SetAttribute(a,AttributeMap[a]+"");
+				element.SetAttribute(a,AttributeMap[a]+"");
 			}
 			// Every sub-category must be an XmlConfigCategory, or the foreach cast throws.
 			foreach(XmlConfigCategory subcat in this.SubCategories){
-				cat.AppendChild(subcat.GetXmlElement(owner));
+				element.AppendChild(subcat.GetXmlElement(owner));
 			}
 			// Only a leaf writes its Value, as a parent's Value joins its children's text.
 			if(this.SubCategories.Count == 0 && StringUtils.IsNotEmpty(this.Value+"")){
-				cat.InnerText = this.Value+"";
+				element.InnerText = this.Value+"";
 			}
-			return cat;
+			return element;
 		}
 	}
 }

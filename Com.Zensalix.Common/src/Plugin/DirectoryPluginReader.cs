@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Reflection;
-using s = System.Console;
 
 namespace Com.Zensalix.Common.Plugin {
 	/// <summary>
@@ -37,7 +36,7 @@ namespace Com.Zensalix.Common.Plugin {
 		/// </summary>
 		public override IEnumerable Instances {
 			// Hashtable values come in no defined order.
-			get{ return (IEnumerable)m_instances.Values ; }
+			get{ return m_instances.Values ; }
 		}
 
 		/// <summary>
@@ -74,10 +73,10 @@ namespace Com.Zensalix.Common.Plugin {
 		/// </summary>
 		public override void ReadPlugins() {
 			// load directories
-			DirectoryInfo ndl = new DirectoryInfo(PluginDirectoryName);
+			DirectoryInfo pluginDirectory = new DirectoryInfo(PluginDirectoryName);
 			// A missing directory throws DirectoryNotFoundException, and file order is not
 			// guaranteed.
-			foreach (FileInfo file in ndl.GetFiles("*.dll")){
+			foreach (FileInfo file in pluginDirectory.GetFiles("*.dll")){
 				AddInstance(file.FullName);
 			}
 		}
@@ -103,7 +102,7 @@ namespace Com.Zensalix.Common.Plugin {
 						}
 					}
 					catch(MissingMethodException){}
-					catch(Exception ex) { s.WriteLine("" + ex); }
+					catch(Exception ex) { Console.WriteLine(ex); }
 				}
 			}
 		}

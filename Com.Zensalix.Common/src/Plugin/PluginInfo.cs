@@ -32,17 +32,17 @@ namespace Com.Zensalix.Common.Plugin {
 		/// <summary>
 		/// XML 文字列からプラグイン説明ファイルの情報を生成。
 		/// </summary>
-		/// <param name="str"></param>
-		public PluginInfo(string str){
+		/// <param name="xml"></param>
+		public PluginInfo(string xml){
 			XmlDocument doc = new XmlDocument();
 			doc.XmlResolver = null;
 			try {
-				doc.LoadXml(str) ;
+				doc.LoadXml(xml) ;
 				// Expects the url attribute and the software entries on the first child of the
 				// document element.
-				XmlNode root = doc.DocumentElement.FirstChild ;
-				this.DescriptionUrl = root.Attributes[KEY_DESCRIPTION_URL].InnerText;
-				this.SetSoftwares(root) ;
+				XmlNode infoNode = doc.DocumentElement.FirstChild ;
+				this.DescriptionUrl = infoNode.Attributes[KEY_DESCRIPTION_URL].InnerText;
+				this.SetSoftwares(infoNode) ;
 			}
 			catch(Exception ex){
 				// Any parse or lookup failure, including a missing url, becomes an
@@ -51,13 +51,11 @@ namespace Com.Zensalix.Common.Plugin {
 			}
 		}
 
-		private void SetSoftwares(XmlNode root){
-			SoftwareInfo soft ;
+		private void SetSoftwares(XmlNode infoNode){
 			// Every child node, not only elements, becomes a SoftwareInfo, so a comment or text
 			// node here fails the whole parse.
-			foreach(XmlNode node in root.ChildNodes){
-				soft = new SoftwareInfo(node);
-				m_softwares.Add(soft);
+			foreach(XmlNode node in infoNode.ChildNodes){
+				m_softwares.Add(new SoftwareInfo(node));
 			}
 		}
 	}

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Reflection;
-using IO = System.IO;
 
 using Com.Zensalix.Common.Collections;
 
@@ -78,7 +77,7 @@ namespace Com.Zensalix.Common.Util {
 			DumpArray(array,8);
 		}
 
-		public static void DumpArray(IEnumerable array,IO.TextWriter tw){
+		public static void DumpArray(IEnumerable array,TextWriter tw){
 			DumpArray(array,8,tw);
 		}
 
@@ -97,7 +96,7 @@ namespace Com.Zensalix.Common.Util {
 		/// <param name="array"></param>
 		/// <param name="rows"></param>
 		/// <param name="tw"></param>
-		public static void DumpArray(IEnumerable array, int rows, IO.TextWriter tw) {
+		public static void DumpArray(IEnumerable array, int rows, TextWriter tw) {
 			int c = 0 ;
 			foreach(object o in array){
 				// A null element throws NullReferenceException.
