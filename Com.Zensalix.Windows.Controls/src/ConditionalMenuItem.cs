@@ -49,12 +49,12 @@ namespace Com.Zensalix.Windows.Controls
 	/// </summary>
 	public class ConditionalMenu : ConditionalMenuItem {
 		/// <param name="caption"></param>
-		/// <param name="ms"></param>
-		public ConditionalMenu(string caption, ConditionalMenuItem[] ms) : this(caption, TrueCondition.Instance, ms) {}
+		/// <param name="menus"></param>
+		public ConditionalMenu(string caption, ConditionalMenuItem[] menus) : this(caption, TrueCondition.Instance, menus) {}
 		/// <param name="caption"></param>
 		/// <param name="cond"></param>
-		/// <param name="ms"></param>
-		public ConditionalMenu(string caption, VersatileCondition cond, ConditionalMenuItem[] ms) : base(caption, cond, ms) {
+		/// <param name="menus"></param>
+		public ConditionalMenu(string caption, VersatileCondition cond, ConditionalMenuItem[] menus) : base(caption, cond, menus) {
 			}
 		/// <param name="e"></param>
 		protected override void OnPopup(EventArgs e) {

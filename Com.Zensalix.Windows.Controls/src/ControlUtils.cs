@@ -114,13 +114,12 @@ namespace Com.Zensalix.Windows.Controls
 		public static Size GetPreferredSize(Control ctrl) {
 			// Throws ArgumentException, not ArgumentNullException, for a null control.
 			if(ctrl == null) throw new ArgumentException("コントロールが null です");
-			string ss = ctrl.Text;
 			using(Graphics g = ctrl.CreateGraphics()) {
 				g.PageUnit = GraphicsUnit.Pixel;
-				SizeF s = g.MeasureString(ss, ctrl.Font);
+				SizeF size = g.MeasureString(ctrl.Text, ctrl.Font);
 				// Truncating and adding 1 keeps the text from being clipped, e.g. a width of 42.3
 				// gives 42 + 1 + 20 = 63.
-				return new Size((int)s.Width + 1 + XMargin, (int)s.Height + 1 + YMargin);
+				return new Size((int)size.Width + 1 + XMargin, (int)size.Height + 1 + YMargin);
 				}
 			}
 		}

@@ -15,12 +15,12 @@ namespace Com.Zensalix.Windows.Controls
 		/// <summary>
 		/// 配置したいコントロール群
 		/// </summary>
-		private readonly IList m_buttons = new System.Collections.ArrayList();
+		private readonly IList m_controls = new ArrayList();
 		/// <summary>
 		/// The controls are laid out left to right in this order. Call RelocateControls after
 		/// changing the list.
 		/// </summary>
-		public virtual IList Items {get{return m_buttons;}}
+		public virtual IList Items {get{return m_controls;}}
 		private AnchorStyles m_controlAnchor;
 		/// <summary>
 		/// Controlへの Anchor プロパティ
@@ -66,21 +66,21 @@ namespace Com.Zensalix.Windows.Controls
 			for(int i = 0; i < count; i++) {
 				// The type must be a Control with a public parameterless constructor, or this
 				// throws.
-				Control o = (Control)type.GetConstructor(new Type[0]).Invoke(null);
-				o.Anchor = anchor;
-				Items.Add(o);
+				Control control = (Control)type.GetConstructor(Type.EmptyTypes).Invoke(null);
+				control.Anchor = anchor;
+				Items.Add(control);
 				}
 			InitializeComponent();
 			}
 		protected virtual void InitializeComponent() {
 			int x = 0;
-			int tmpHeig = 0;
+			int maxHeight = 0;
 			foreach(Control c in Items) {
 				c.Location = new Point(x, 0);
 				x += c.Width + ControlsConfig.XInterval;
-				if(c.Height > tmpHeig) tmpHeig = c.Height;
+				if(c.Height > maxHeight) maxHeight = c.Height;
 				}
-			ClientSize = new Size(x - ControlsConfig.XInterval, tmpHeig);
+			ClientSize = new Size(x - ControlsConfig.XInterval, maxHeight);
 			foreach(Control c in Items) {
 				Controls.Add(c);
 				}

@@ -72,10 +72,10 @@ namespace Com.Zensalix.Windows.Controls
 	public class ProcessMenuItem : ConditionalMenuItem {
 		public readonly Process Process;
 		/// <param name="p"></param>
-		/// <param name="cap"></param>
+		/// <param name="caption"></param>
 		/// <param name="eh"></param>
 		/// <param name="cond"></param>
-		public ProcessMenuItem(Process p, string cap, EventHandler eh, VersatileCondition cond) : base(cap, eh, cond) {
+		public ProcessMenuItem(Process p, string caption, EventHandler eh, VersatileCondition cond) : base(caption, eh, cond) {
 			Process = p;
 			}
 		/// <param name="caption"></param>
@@ -89,10 +89,10 @@ namespace Com.Zensalix.Windows.Controls
 			return menu;
 			}
 		private class ProcessMenu : ConditionalMenu {
-			private readonly EventHandler m_evehtHandler;
+			private readonly EventHandler m_eventHandler;
 			public bool WindowOnly = true;
-			public ProcessMenu(string cap, EventHandler eh, ConditionalMenuItem[] menus) : base(cap, menus) {
-				m_evehtHandler = eh;
+			public ProcessMenu(string caption, EventHandler eh, ConditionalMenuItem[] menus) : base(caption, menus) {
+				m_eventHandler = eh;
 				}
 
 			/// <summary>
@@ -107,9 +107,9 @@ namespace Com.Zensalix.Windows.Controls
 					if(WindowOnly) {
 						if(p.MainWindowHandle == IntPtr.Zero)
 							continue;
-						MenuItems.Add(new ProcessMenuItem(p, p.MainWindowTitle, m_evehtHandler, TrueCondition.Instance));
+						MenuItems.Add(new ProcessMenuItem(p, p.MainWindowTitle, m_eventHandler, TrueCondition.Instance));
 						} else {
-						MenuItems.Add(new ProcessMenuItem(p, p.ProcessName, m_evehtHandler, TrueCondition.Instance));
+						MenuItems.Add(new ProcessMenuItem(p, p.ProcessName, m_eventHandler, TrueCondition.Instance));
 						}
 					}
 				base.OnPopup (e);

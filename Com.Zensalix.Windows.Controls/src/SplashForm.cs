@@ -51,12 +51,12 @@ public class SplashForm : Form
 			}
 		return m_form;
 		}
-	/// <param name="path"></param>
+	/// <param name="resourceName"></param>
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	public static SplashForm ShowSplash(string path) {
+	public static SplashForm ShowSplash(string resourceName) {
 		Assembly assembly = Assembly.GetCallingAssembly();
-		// path is a manifest resource name of the calling assembly; a missing resource gives a null stream.
-		Image img = Image.FromStream( assembly.GetManifestResourceStream( path ) );
+		// resourceName is a manifest resource name of the calling assembly; a missing resource gives a null stream.
+		Image img = Image.FromStream( assembly.GetManifestResourceStream( resourceName ) );
 
 		return ShowSplash(img);
 		}

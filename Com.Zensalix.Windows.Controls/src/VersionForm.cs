@@ -140,53 +140,53 @@ public class VersionForm : Form
 	/// with empty text are skipped and not positioned.
 	/// </summary>
 	protected virtual void SetControlsProperties() {
-		ContentAlignment alig = TextAlign;
+		ContentAlignment alignment = TextAlign;
 		LogoControl.Location = new Point(ControlsConfig.XInterval, ControlsConfig.YInterval);
 		if(LogoControl.Image == null) {
 			LogoControl.Size = new Size(1, 1);
 			LogoControl.Visible = false;
 			} else	LogoControl.Size = LogoControl.Image.Size;
 		// Left edge of the text column, right of the logo area.
-		int kezonx = GetLabelLocationX();
+		int labelX = GetLabelLocationX();
 		// Running top of the next row, moved down by each label placed.
-		int ttt = ControlsConfig.YInterval * 2;
-		int geta = ClientSize.Width - kezonx; 
+		int top = ControlsConfig.YInterval * 2;
+		int labelWidth = ClientSize.Width - labelX; 
 		if(StringUtils.IsNotEmpty(ProductLabel.Text)) {
-			ProductLabel.Location = new Point(kezonx, ttt);
-			ProductLabel.Width = geta;
-			ProductLabel.TextAlign = alig;
-			ttt += ProductLabel.Height + ControlsConfig.YInterval;
+			ProductLabel.Location = new Point(labelX, top);
+			ProductLabel.Width = labelWidth;
+			ProductLabel.TextAlign = alignment;
+			top += ProductLabel.Height + ControlsConfig.YInterval;
 			}
 		if(StringUtils.IsNotEmpty(VersionLabel.Text)) {
-			VersionLabel.Location = new Point(kezonx, ttt);
-			VersionLabel.Width = geta;
-			VersionLabel.TextAlign = alig;
-			ttt += VersionLabel.Height + ControlsConfig.YInterval;
+			VersionLabel.Location = new Point(labelX, top);
+			VersionLabel.Width = labelWidth;
+			VersionLabel.TextAlign = alignment;
+			top += VersionLabel.Height + ControlsConfig.YInterval;
 			}
 		if(StringUtils.IsNotEmpty(Company)) {
-			CompanyLabel.Location = new Point(kezonx, ttt);
-			CompanyLabel.Width = geta;
+			CompanyLabel.Location = new Point(labelX, top);
+			CompanyLabel.Width = labelWidth;
 			CompanyLabel.Text = CompanyPrefix + Company + CompanySuffix;
-			CompanyLabel.TextAlign = alig;
-			ttt += CompanyLabel.Height + ControlsConfig.YInterval;
+			CompanyLabel.TextAlign = alignment;
+			top += CompanyLabel.Height + ControlsConfig.YInterval;
 			}
 		if(LogoControl.Image != null) {
 			// Centres the logo vertically on the rows above; e.g. rows ending at 63 with a
 			// 40-pixel logo give (63 - 3 - 40) / 2 = 10.
-			int y = (ttt - ControlsConfig.YInterval - LogoControl.Height) / 2;
+			int y = (top - ControlsConfig.YInterval - LogoControl.Height) / 2;
 			int x =  0;
 			// Centred in LogoWidth when narrower, else flush left.
 			if(LogoControl.Width > LogoWidth) x = 0; else x = (LogoWidth - LogoControl.Width) / 2;
 			LogoControl.Location = new Point(ControlsConfig.XInterval + x, ControlsConfig.YInterval + y);
 			}
 		if(StringUtils.IsNotEmpty(Copyright)) {
-			CopyrightLabel.Location = new Point(ControlsConfig.XInterval, ttt);
+			CopyrightLabel.Location = new Point(ControlsConfig.XInterval, top);
 			CopyrightLabel.Text = CopyrightPrefix + Copyright + CopyrightSuffix;
 			CopyrightLabel.Width = ClientSize.Width - 2 * ControlsConfig.XInterval;
 			// Fills the space left down to the OK button, which is docked at the bottom.
 			CopyrightLabel.Height = ClientSize.Height - CopyrightLabel.Location.Y - OKButton.Height;
 			CopyrightLabel.TextAlign = ContentAlignment.TopCenter;
-			ttt += CopyrightLabel.Height + ControlsConfig.YInterval;
+			top += CopyrightLabel.Height + ControlsConfig.YInterval;
 			}
 		OKButton.Text = "OK";
 		OKButton.Dock = DockStyle.Bottom;
