@@ -50,10 +50,10 @@ namespace Com.Zensalix.SourceConverter.App
         DirectoryInfo info = new DirectoryInfo(PluginPath);
 
         foreach (FileInfo file in info.GetFiles("*.dicon")) {
-          IS2Container cont = S2ContainerFactory.Create(file.FullName);
+          IS2Container pluginContainer = S2ContainerFactory.Create(file.FullName);
           // Each *.dicon file in the plugin directory is merged into the root container, so plugin
           // components resolve through AppMain.Container.
-          container.Include(cont);
+          container.Include(pluginContainer);
         }
       }catch(DirectoryNotFoundException) {
       }
@@ -63,7 +63,7 @@ namespace Com.Zensalix.SourceConverter.App
     {
       // Plugin assemblies are loaded as raw bytes, so the DLL files are not kept open or locked
       // while the application runs.
-      AppDomain app = AppDomain.CurrentDomain;
+      AppDomain domain = AppDomain.CurrentDomain;
       DirectoryInfo info = new DirectoryInfo(PluginPath);
 
       try {
@@ -78,7 +78,7 @@ namespace Com.Zensalix.SourceConverter.App
           }
           // This has to run before the container is initialised so plugin types are already in the
           // domain when dicon files name them.
-          app.Load(buf);
+          domain.Load(buf);
         }
       } catch (DirectoryNotFoundException) {
       }

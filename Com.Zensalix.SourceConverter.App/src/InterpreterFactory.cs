@@ -42,9 +42,8 @@ namespace Com.Zensalix.SourceConverter.App
 		/// <returns>インタプリタ</returns>
 		public IInterpreter<T> GetInterpreter<T>(string name)
 		{
-			// The object cast selects the lookup-by-key overload; a component of another type
-			// fails the cast with InvalidCastException.
-			return (IInterpreter<T>)Container.GetComponent((object)name);
+			// A component of another type fails the cast with InvalidCastException.
+			return (IInterpreter<T>)Container.GetComponent(name);
 		}
 
 		/// <summary>
@@ -56,7 +55,7 @@ namespace Com.Zensalix.SourceConverter.App
 		{
 			// Same cast rule as the name lookup, but the component is found by its registered
 			// type.
-			return (IInterpreter<T>)Container.GetComponent((object)t);
+			return (IInterpreter<T>)Container.GetComponent(t);
 		}
 		#endregion
 	}

@@ -111,8 +111,7 @@ namespace Com.Zensalix.SourceConverter.App
 			// needs while constructing.
 			using (Stream s = Assembly.GetExecutingAssembly().GetManifestResourceStream("Com.Zensalix.SourceConverter.Resources.SCIcon.ico"))
 			{
-				Icon icon = new Icon(s);
-				Icon = icon;
+				Icon = new Icon(s);
 			}
 		}
 		#endregion

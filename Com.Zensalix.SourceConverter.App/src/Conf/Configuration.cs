@@ -21,7 +21,7 @@ namespace Com.Zensalix.SourceConverter.App.Conf
     /// <summary>
     /// 設定ファイルのパス。
     /// </summary>
-    public static readonly string ConfigFilePath = String.Format("{0}{1}conf.xml", ConfigDirectoryPath, Path.DirectorySeparatorChar);
+    public static readonly string ConfigFilePath = String.Format("{0}{1}{2}", ConfigDirectoryPath, Path.DirectorySeparatorChar, ConfigFileName);
 
     /// <summary>
     /// 設定ファイルのファイル名
@@ -108,11 +108,11 @@ namespace Com.Zensalix.SourceConverter.App.Conf
     {
       // Any failure to load or parse conf.xml is swallowed, leaving DefaultTokenProcessor null.
       try {
-        XmlDocument defaultView = new XmlDocument();
-        defaultView.Load(confPath);
-        DefaultTokenProcessor = new HtmlTextTokenProcessor(defaultView);
-        this.ViewConfiguration = new ViewConfiguration(defaultView.DocumentElement["view"]);
-        this.OptionConfiguration = new OptionConfiguration(defaultView.DocumentElement["option"]);
+        XmlDocument confDoc = new XmlDocument();
+        confDoc.Load(confPath);
+        DefaultTokenProcessor = new HtmlTextTokenProcessor(confDoc);
+        this.ViewConfiguration = new ViewConfiguration(confDoc.DocumentElement["view"]);
+        this.OptionConfiguration = new OptionConfiguration(confDoc.DocumentElement["option"]);
       }
       catch {
         // The null checks keep any part that succeeded before the failure and fill in defaults

@@ -88,9 +88,9 @@ namespace Com.Zensalix.SourceConverter.App.Conf
 					IsSpecialSetting = System.Boolean.Parse(specialElm.InnerText);
 				}
 
-				foreach (XmlElement extentionElm in convElm.SelectNodes("IsAutoExtension"))
+				foreach (XmlElement extensionElm in convElm.SelectNodes("IsAutoExtension"))
 				{
-					IsAutoExtension = System.Boolean.Parse(extentionElm.InnerText);
+					IsAutoExtension = System.Boolean.Parse(extensionElm.InnerText);
 				}
 
 				foreach (XmlElement previewElm in convElm.SelectNodes("IsAutoPreview"))

@@ -29,7 +29,7 @@ namespace Com.Zensalix.SourceConverter.App.Controls
     /// <summary>
     /// 指定された拡張子に対応するインタプリタを取得する。
     /// </summary>
-    IInterpreter<T> GetSelectedInterpreter<T>(string ext);
+    IInterpreter<T> GetSelectedInterpreter<T>(string fileName);
   }
 
   /// <summary>
@@ -45,12 +45,12 @@ namespace Com.Zensalix.SourceConverter.App.Controls
     }
 
     /// <summary>
-    /// Despite the field name, this maps display text to the name given to each interpreter.
+    /// Maps display text to the name given to each interpreter.
     /// </summary>
     public IDictionary DisplayNameMap
     {
-      set { m_tokenProcessor = value; }
-      get { return m_tokenProcessor; }
+      set { m_displayNameMap = value; }
+      get { return m_displayNameMap; }
     }
 
     public IDictionary ExtMap
@@ -60,7 +60,7 @@ namespace Com.Zensalix.SourceConverter.App.Controls
     }
 
     private IDictionary m_factoryMap = new Hashtable();
-    private IDictionary m_tokenProcessor = new Hashtable();
+    private IDictionary m_displayNameMap = new Hashtable();
     private IDictionary m_extMap = new Hashtable();
 
     protected IDictionary ExtInterpreterMap
@@ -134,11 +134,11 @@ namespace Com.Zensalix.SourceConverter.App.Controls
       return null;
     }
 
-    public IInterpreter<T> GetSelectedInterpreter<T>(string ext)
+    public IInterpreter<T> GetSelectedInterpreter<T>(string fileName)
     {
       // Any path or file name works here; only its extension is used, lower-cased to match the
       // lower-case keys.
-      FileInfo info = new FileInfo(ext);
+      FileInfo info = new FileInfo(fileName);
       IInterpreter<T> ret = (IInterpreter<T>) ExtInterpreterMap[info.Extension.ToLower()];
       // Moves the combo box to the matching interpreter; with no match the current selection
       // stays.

@@ -22,8 +22,8 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 		/// </summary>
 		public Control RightControl
 		{
-			get { return m_RightControl; }
-			set { m_RightControl = value; }
+			get { return m_rightControl; }
+			set { m_rightControl = value; }
 		}
 
 		/// <summary>
@@ -52,7 +52,7 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 		/// </summary>
 		private Control m_leftControl = new TreeView();
 
-		private Control m_RightControl = new RichTextBox();
+		private Control m_rightControl = new RichTextBox();
 
 		private SplitContainer m_splitContainer = new SplitContainer();
 

@@ -194,11 +194,11 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 			TabSpaceCount.Minimum = 0;
 			TabSpaceCount.Value = 4;
 
-			Label tmpLabel = new Label();
-			tmpLabel.Text = "TABサイズ:";
-			tmpLabel.Width = 60;
-			tmpLabel.Height = TabSpaceCount.Height;
-			tmpLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			Label tabSizeLabel = new Label();
+			tabSizeLabel.Text = "TABサイズ:";
+			tabSizeLabel.Width = 60;
+			tabSizeLabel.Height = TabSpaceCount.Height;
+			tabSizeLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
 			int ypos = this.ClientSize.Height - UpdateButton.Height - Com.Zensalix.Windows.Controls.ControlsConfig.YInterval;
 			int xpos = this.ClientSize.Width - UpdateButton.Width - Com.Zensalix.Windows.Controls.ControlsConfig.XInterval;
@@ -207,9 +207,9 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 			InterpreterSelectControl.Location = new Point(0, ypos);
 
 			xpos = InterpreterSelectControl.Location.X + InterpreterSelectControl.Width + Com.Zensalix.Windows.Controls.ControlsConfig.XInterval;
-			tmpLabel.Location = new Point(xpos, ypos);
+			tabSizeLabel.Location = new Point(xpos, ypos);
 
-			xpos += tmpLabel.Width + Com.Zensalix.Windows.Controls.ControlsConfig.XInterval;
+			xpos += tabSizeLabel.Width + Com.Zensalix.Windows.Controls.ControlsConfig.XInterval;
 			TabSpaceCount.Location = new Point(xpos, ypos);
 
 			xpos += TabSpaceCount.Width + Com.Zensalix.Windows.Controls.ControlsConfig.XInterval;
@@ -219,11 +219,11 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 			MainTab.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			UpdateButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			InterpreterSelectControl.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-			tmpLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+			tabSizeLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			TabSpaceCount.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			UseDefaultCheckBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 
-			this.Controls.AddRange(new Control[] { MainTab, UpdateButton, InterpreterSelectControl, tmpLabel, TabSpaceCount, UseDefaultCheckBox });
+			this.Controls.AddRange(new Control[] { MainTab, UpdateButton, InterpreterSelectControl, tabSizeLabel, TabSpaceCount, UseDefaultCheckBox });
 
 			UpdateButton.Click += OnUpdateClicked;
 
@@ -253,13 +253,13 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 		/// <returns>生成されたタブ</returns>
 		protected virtual TabPage CreateTab(Control c)
 		{
-			TabPage tmpTab = new TabPage();
+			TabPage tab = new TabPage();
 			c.Dock = DockStyle.Fill;
-			tmpTab.Controls.Add(c);
+			tab.Controls.Add(c);
 			// The tab caption comes from the control's Name, so each injected control needs a name
 			// to get a visible label.
-			tmpTab.Text = c.Name;
-			return tmpTab;
+			tab.Text = c.Name;
+			return tab;
 		}
 		#endregion
 
@@ -291,33 +291,33 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 		{
 			// Decodes with the configured encoding; lines are rejoined with Environment.NewLine,
 			// so any line ending becomes the platform one and a final newline is always added.
-			StreamReader sReader = new StreamReader(s, Configuration.CurrentConfiguration.FileEncoding);
+			StreamReader reader = new StreamReader(s, Configuration.CurrentConfiguration.FileEncoding);
 
-			StringBuilder tmpRes = new StringBuilder();
+			StringBuilder text = new StringBuilder();
 
-			string inLine = sReader.ReadLine();
+			string line = reader.ReadLine();
 
-			while (inLine != null)
+			while (line != null)
 			{
-				tmpRes.Append(inLine);
-				tmpRes.Append(Environment.NewLine);
+				text.Append(line);
+				text.Append(Environment.NewLine);
 
-				inLine = sReader.ReadLine();
+				line = reader.ReadLine();
 
 			}
 
-			SourceControl.Text = tmpRes.ToString();
+			SourceControl.Text = text.ToString();
 
 			// With auto extension on, the interpreter is picked from the file name; if none
 			// matches, conversion falls back to the one selected in the list.
 			if (Configuration.CurrentConfiguration.OptionConfiguration.IsAutoExtension)
 			{
 
-				StringOutTextInterpreter intp = (StringOutTextInterpreter)InterpreterProvider.GetSelectedInterpreter<string>(fname);
+				StringOutTextInterpreter interpreter = (StringOutTextInterpreter)InterpreterProvider.GetSelectedInterpreter<string>(fname);
 
-				if (intp != null)
+				if (interpreter != null)
 				{
-					Interpret(intp);
+					Interpret(interpreter);
 				}
 				else
 				{
@@ -362,7 +362,7 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 			// shown as a message instead of escaping the event.
 			base.OnDragDrop(e);
 
-			string[] fileNames = ((string[])e.Data.GetData(DataFormats.FileDrop));
+			string[] fileNames = (string[])e.Data.GetData(DataFormats.FileDrop);
 
 			// Returns silently when no file names are present.
 			if (fileNames.Length > 0)
@@ -424,7 +424,7 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 		/// 変換後処理
 		/// </summary>
 		/// <param name="html"></param>
-		protected virtual void DoAfterConvertion(string html)
+		protected virtual void DoAfterConversion(string html)
 		{
 
 			Configuration conf = Configuration.CurrentConfiguration;
@@ -458,19 +458,19 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 				return;
 			}
 
-			StringOutTextInterpreter thisIntp = (StringOutTextInterpreter)InterpreterProvider.GetSelectedInterpreter<string>();
+			StringOutTextInterpreter interpreter = (StringOutTextInterpreter)InterpreterProvider.GetSelectedInterpreter<string>();
 
-			if (thisIntp == null)
+			if (interpreter == null)
 			{
 				MessageBox.Show(this, "選択されたインタプリタが存在しません。", "エラー");
 				return;
 			}
 
-			Interpret(thisIntp);
+			Interpret(interpreter);
 
 		}
 
-		protected virtual void Interpret(Com.Zensalix.SourceConverter.Core.Interpreter.StringOutTextInterpreter interpreter)
+		protected virtual void Interpret(StringOutTextInterpreter interpreter)
 		{
 			// The interpreter's processor is swapped for this run only; the finally block restores
 			// it even when conversion throws.
@@ -478,15 +478,15 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 			Configuration conf = Configuration.CurrentConfiguration;
 			try
 			{
-				TextTokenProcessor specialPro;
+				TextTokenProcessor specialProcessor;
 
 				// Per-language processors are keyed by interpreter name; a name without an entry
 				// uses the default processor.
 				if (conf.OptionConfiguration.IsSpecialSetting)
 				{
-					if (Configuration.CurrentConfiguration.SpecialProcessorMap.TryGetValue(interpreter.Name, out specialPro))
+					if (Configuration.CurrentConfiguration.SpecialProcessorMap.TryGetValue(interpreter.Name, out specialProcessor))
 					{
-						interpreter.TokenProcessor = specialPro;
+						interpreter.TokenProcessor = specialProcessor;
 					}
 					else
 					{
@@ -500,24 +500,24 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 
 				// Tabs become spaces before head-space removal, so the same width governs both.
 				// Width 0 is allowed by the control's range.
-				string _forHeadOpt = TextInterpreter<string>.ConvertTabToSpace(SourceControl.Text, (int)TabSpaceCount.Value);
+				string source = TextInterpreter<string>.ConvertTabToSpace(SourceControl.Text, (int)TabSpaceCount.Value);
 
-				string _html;
+				string html;
 
 				if (conf.OptionConfiguration.IsOptimizeHeadSpace)
 				{
-					_html = interpreter.Interpret(StringUtils.RemoveHeadSpace(_forHeadOpt, (int)TabSpaceCount.Value));
+					html = interpreter.Interpret(StringUtils.RemoveHeadSpace(source, (int)TabSpaceCount.Value));
 				}
 				else
 				{
-					_html = interpreter.Interpret(_forHeadOpt);
+					html = interpreter.Interpret(source);
 				}
 
-				ConvertedSourceControl.Text = _html;
+				ConvertedSourceControl.Text = html;
 
-				SetView(_html);
+				SetView(html);
 
-				this.DoAfterConvertion(_html);
+				this.DoAfterConversion(html);
 
 			}
 			catch (Exception ex)
