@@ -24,7 +24,7 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Plain
         public virtual TextState CreateState(char c, string readString, TextState currentState)
         {
             TextState result = (c == '\r' || c == '\n')
-                                   ? (TextState)new NewLineState(c.ToString())
+                                   ? new NewLineState(c.ToString())
                                    : new SingleLineCommentState(c.ToString());
             result.TextTokenGenerator = this;
             return result;

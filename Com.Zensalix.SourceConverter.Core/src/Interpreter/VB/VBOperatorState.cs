@@ -14,11 +14,11 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.VB
 
 		protected override bool IsKeepState(string str)
 		{
-			string opaeratorString = LastString + str;
+			string operatorString = LastString + str;
             
 			LastString = str;
 
-			return Array.IndexOf(OperatorStrings, opaeratorString) >= 0;
+			return Array.IndexOf(OperatorStrings, operatorString) >= 0;
 		}
 
 		/// <summary>

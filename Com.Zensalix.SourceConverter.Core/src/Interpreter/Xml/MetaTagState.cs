@@ -55,14 +55,14 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Xml
         /// </summary>
         private void CompleteWord()
         {
-            IKeyWordTokenFactory keyWords = ((TypeMapTextTokenGenerator)TextTokenGenerator).TokenFactory;
+            IKeyWordTokenFactory keyWordFactory = ((TypeMapTextTokenGenerator)TextTokenGenerator).TokenFactory;
             string word = Builder.ToString(m_wordStart, Builder.Length - m_wordStart);
 
-            if (keyWords.IsKeyWord(word))
+            if (keyWordFactory.IsKeyWord(word))
             {
                 Builder.Length = m_wordStart;
-                OnResultComplented(Result);
-                OnResultComplented(keyWords.CreateToken(word));
+                OnResultCompleted(Result);
+                OnResultCompleted(keyWordFactory.CreateToken(word));
                 Builder.Length = 0;
             }
         }

@@ -62,8 +62,7 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
 
 		protected virtual void ChangeCommentDoubleQuotationState(string str)
 		{
-            var nextState = new CommentDoubleQuotationState(this, str);
-            OnStateChanged(nextState);
+            OnStateChanged(new CommentDoubleQuotationState(this, str));
 		}
 
         protected class CommentDoubleQuotationState : DoubleQuotationState
@@ -78,10 +77,10 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
                 }
             }
 
-            public CommentDoubleQuotationState(MultiLineCommentState state, string text)
+            public CommentDoubleQuotationState(MultiLineCommentState parentState, string text)
                 : base(text)
             {
-                m_parentState = state;
+                m_parentState = parentState;
             }
 
             /// <summary>
@@ -102,11 +101,9 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
             /// </summary>
             protected override void ChangeOtherState(string str, bool letResult)
             {
-                var prevState = ParentState;
-
-                OnStateChanged(prevState);
-                prevState.Builder.Append(Builder.ToString());
-                prevState.Read(str);
+                OnStateChanged(ParentState);
+                ParentState.Builder.Append(Builder.ToString());
+                ParentState.Read(str);
             }
         }
 	}

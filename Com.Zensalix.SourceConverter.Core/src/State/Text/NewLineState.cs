@@ -18,7 +18,7 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
 		{                  
 			if (letResult)
 			{
-				OnResultComplented(Result);
+				OnResultCompleted(Result);
 			}
 
             // The "\n" of a "\r\n" pair belongs to this line break; the factory's default state

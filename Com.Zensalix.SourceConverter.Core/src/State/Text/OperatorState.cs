@@ -30,7 +30,7 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
 
 		protected override bool IsKeepState(string str)
 		{
-			string opaeratorString = LastString + str;
+			string operatorString = LastString + str;
             string token = Builder.ToString() + str;
 
             bool result = true;
@@ -38,7 +38,7 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
 
             // Only the previous piece and the current one are checked, so operators longer than
             // two characters are split.
-            result = Array.IndexOf(OperatorStrings, opaeratorString) >= 0;
+            result = Array.IndexOf(OperatorStrings, operatorString) >= 0;
 
             if(!result)
             {

@@ -95,7 +95,7 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
         {
             if (letResult)
             {
-                OnResultComplented(Result);
+                OnResultCompleted(Result);
             }
             OnStateChanged(state);
         }
@@ -124,7 +124,7 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
 
         public event EventHandler<ResultCompletedEventArgs<TextToken>> ResultCompleted;
 
-        protected void OnResultComplented(TextToken result)
+        protected void OnResultCompleted(TextToken result)
         {
             if (ResultCompleted != null)
             {
